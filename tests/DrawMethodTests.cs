@@ -6,7 +6,7 @@ using Xunit;
 
 public class DrawMethodTests
 {
-    private static DrawnObject Draw(string color, double a, double angle)
+    private static DrawnObject Draw(string color, double angle)
     {
         CCreateObject.Drawing.Clear();
         IDrawMethod method = new DrawMethod_UT_Z_QQ_D_0.DrawMethod_UT_Z_QQ_D_0();
@@ -16,7 +16,7 @@ public class DrawMethodTests
         var d = new Dictionary<string, double>
         {
             ["H"] = 12, ["TMH1"] = 1, ["BQL1"] = 0.26, ["BQH2"] = 0.08, ["QQL1"] = 0.5, ["QQW1"] = 0.6, ["QQW2"] = 0.4,
-            ["P"] = 45, ["W"] = 1.2, ["a"] = a, ["BP"] = 1, ["x"] = 10, ["y"] = 20, ["z"] = 3, ["北偏角"] = angle
+            ["P"] = 45, ["W"] = 1.2, ["a"] = 90, ["BP"] = 1, ["x"] = 10, ["y"] = 20, ["z"] = 3, ["北偏角"] = angle
         };
         draw(s, d, new List<ulong>());
         var solid = Assert.Single(CCreateObject.Drawing).Value;
@@ -38,7 +38,7 @@ public class DrawMethodTests
     [Fact]
     public void DrawsTheLoftedSolidAtTheInsertionPoint()
     {
-        var solid = Draw("Red", 90, 0);
+        var solid = Draw("Red", 0);
         Assert.Equal(2, solid.Sections.Count);
         AssertPoints(new double[,] { { 9, 19.66, 2.2 }, { 9, 20.5, 2.2 }, { 9, 20.5, -10 }, { 9, 7.46, -10 } }, solid.Sections[0]);
         AssertPoints(new double[,] { { 9.4, 19.66, 2.6 }, { 9.4, 20.5, 2.6 }, { 9.4, 20.5, -10 }, { 9.4, 7.06, -10 } }, solid.Sections[1]);
@@ -48,7 +48,7 @@ public class DrawMethodTests
     [Fact]
     public void TurnsAboutTheOriginBeforeMovingAndTakesHexColours()
     {
-        var solid = Draw("#FF8000", 90, 90);
+        var solid = Draw("#FF8000", 90);
         AssertPoints(new double[,] { { 10.34, 19, 2.2 }, { 9.5, 19, 2.2 }, { 9.5, 19, -10 }, { 22.54, 19, -10 } }, solid.Sections[0]);
         Assert.Equal(new byte[] { 255, 128, 0 }, new[] { solid.Colour.R, solid.Colour.G, solid.Colour.B });
     }
